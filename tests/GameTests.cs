@@ -117,6 +117,20 @@ public class GameTests
     }
 
     [Fact]
+    public void MovingEnemiesStepAfterEveryMoveEvenWithTheEnemyGone()
+    {
+        Press("space", "return", "up");
+        Near(new Vector3(-3, 0, -1), GameObject.Find("Enemy").transform.position);
+        Near(new Vector3(2, 0, -1), GameObject.Find("AmmoEnemy").transform.position);
+        Near(new Vector3(-4, 0, 0), GameObject.Find("StatonaryEnemy").transform.position);
+        Game.Start();
+        Press("space", "return", "right", "up");
+        Assert.Null(GameObject.Find("Enemy"));
+        Near(new Vector3(2, 0, -1), GameObject.Find("AmmoEnemy").transform.position);
+        Assert.Equal(new[] { 0, 0, 0, 0, 2, 3 }, Six(Get<Movement>("Player").Ammo));
+    }
+
+    [Fact]
     public void LaserHitsEnemies()
     {
         Press("space", "return");

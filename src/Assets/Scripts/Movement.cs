@@ -25,7 +25,8 @@ public class Movement : MonoBehaviour {
 				if (GameObject.Find("Enemy") != null || 
 					GameObject.Find("AmmoEnemy") != null || 
 					GameObject.Find("StatonaryEnemy") != null){
-					GameObject.Find("Enemy").GetComponent<EnemyController>().TakeTurn();
+					GameObject.Find("Enemy")?.GetComponent<EnemyController>().TakeTurn();
+					GameObject.Find("AmmoEnemy")?.GetComponent<AmmoEnemyController>().TakeTurn();
 				}
 				else{
 					GameObject.Find("Main Camera").GetComponent<CameraControl>().LevelComplete();
@@ -43,7 +44,8 @@ public class Movement : MonoBehaviour {
 				if (GameObject.Find("Enemy") != null || 
 					GameObject.Find("AmmoEnemy") != null || 
 					GameObject.Find("StatonaryEnemy") != null){
-					GameObject.Find("Enemy").GetComponent<EnemyController>().TakeTurn();
+					GameObject.Find("Enemy")?.GetComponent<EnemyController>().TakeTurn();
+					GameObject.Find("AmmoEnemy")?.GetComponent<AmmoEnemyController>().TakeTurn();
 					}
 				else{
 					GameObject.Find("Main Camera").GetComponent<CameraControl>().LevelComplete();
@@ -60,7 +62,8 @@ public class Movement : MonoBehaviour {
 				if (GameObject.Find("Enemy") != null || 
 					GameObject.Find("AmmoEnemy") != null || 
 					GameObject.Find("StatonaryEnemy") != null){
-					GameObject.Find("Enemy").GetComponent<EnemyController>().TakeTurn();
+					GameObject.Find("Enemy")?.GetComponent<EnemyController>().TakeTurn();
+					GameObject.Find("AmmoEnemy")?.GetComponent<AmmoEnemyController>().TakeTurn();
 				}
 				else{
 					GameObject.Find("Main Camera").GetComponent<CameraControl>().LevelComplete();
@@ -77,7 +80,8 @@ public class Movement : MonoBehaviour {
 				if (GameObject.Find("Enemy") != null || 
 					GameObject.Find("AmmoEnemy") != null || 
 					GameObject.Find("StatonaryEnemy") != null){
-					GameObject.Find("Enemy").GetComponent<EnemyController>().TakeTurn();
+					GameObject.Find("Enemy")?.GetComponent<EnemyController>().TakeTurn();
+					GameObject.Find("AmmoEnemy")?.GetComponent<AmmoEnemyController>().TakeTurn();
 					}
 				else{
 					GameObject.Find("Main Camera").GetComponent<CameraControl>().LevelComplete();
