@@ -183,4 +183,18 @@ public class GameTests
         Frames(1);
         Assert.Null(GameObject.Find("Laser"));
     }
+
+    [Fact]
+    public void MoveWithTheBoardClearGoesOnToTheNextLevelOnce()
+    {
+        CameraControl camera = Get<CameraControl>("Main Camera");
+        Press("space", "return", "left", "right", "right");
+        Assert.Equal(1, camera.currentLevel);
+        Press("right");
+        Frames(300);
+        Assert.Equal(2, camera.currentLevel);
+        Near(camera.level2Pos, camera.transform.position);
+        Assert.False(camera.playInputAvailable);
+        Assert.True(camera.navInputAvailable);
+    }
 }

@@ -109,6 +109,7 @@ public class CameraControl : MonoBehaviour {
             navInputAvailable = true;
         };
         if (goToNextLevel == true){
+            goToNextLevel = false;
             playInputAvailable = false;
             transform.position = Vector3.Lerp(cameraPosition, currentLevelPos-new Vector3(0f,10f,0f), journeyTime);
             yield return new WaitForSeconds(journeyTime);
@@ -116,7 +117,6 @@ public class CameraControl : MonoBehaviour {
             yield return new WaitForSeconds(journeyTimeS);
             currentLevel += 1;
             navInputAvailable = true;
-            goToNextLevel = false;
         };
 	}
     public void LevelComplete() {
