@@ -59,19 +59,22 @@ public static class Game
             "faces " + Six(GameObject.Find("Cube").GetComponent<Rotation>().currentRotation),
         };
         parts.Add(player == null ? "Player gone" : "Player " + Show(player.transform.position) + " ammo " + Six(player.GetComponent<Movement>().Ammo));
-        foreach (string name in new[] { "Enemy", "AmmoEnemy", "StatonaryEnemy", "AmmoPack", "Laser" })
-            if (GameObject.Find(name) != null)
-                parts.Add(name + " " + Show(GameObject.Find(name).transform.position));
+        foreach (GameObject thing in Present("Enemy", "AmmoEnemy", "StatonaryEnemy", "AmmoPack", "Laser"))
+            parts.Add(thing.name + " " + Show(thing.transform.position));
         parts.Add("dark " + string.Join(" ", colours.Where(c => GameObject.Find(c + "Light").GetComponent<Light>().intensity == 0)));
         List<string> sounds = new List<string>();
-        foreach (string name in new[] { "Player", "Cube" })
-            if (GameObject.Find(name) != null)
-            {
-                sounds.AddRange(GameObject.Find(name).GetComponent<AudioSource>().played.Select(clip => clip.name));
-                GameObject.Find(name).GetComponent<AudioSource>().played.Clear();
-            }
+        foreach (GameObject source in Present("Player", "Cube"))
+        {
+            sounds.AddRange(source.GetComponent<AudioSource>().played.Select(clip => clip.name));
+            source.GetComponent<AudioSource>().played.Clear();
+        }
         parts.Add("sounds " + string.Join(" ", sounds));
         return string.Join(", ", parts);
+    }
+
+    static IEnumerable<GameObject> Present(params string[] names)
+    {
+        return names.Select(GameObject.Find).Where(thing => thing != null);
     }
 
     static string Show(Vector3 v)

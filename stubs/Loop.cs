@@ -33,7 +33,7 @@ namespace UnityEngine
         {
             frames++;
             Input.key = key;
-            List<MonoBehaviour> behaviours = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+            List<MonoBehaviour> behaviours = All<MonoBehaviour>().ToList();
             foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started))
             {
                 behaviour.started = true;
@@ -46,9 +46,9 @@ namespace UnityEngine
                 waiting.Remove(wait);
                 Resume(wait.owner, wait.routine);
             }
-            foreach (Rigidbody body in objects.SelectMany(o => o.components).OfType<Rigidbody>())
+            foreach (Rigidbody body in All<Rigidbody>())
                 body.transform.position = body.transform.position + body.velocity * (1f / framesPerSecond);
-            List<Collider> colliders = Colliders().ToList();
+            List<Collider> colliders = All<Collider>().ToList();
             HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
@@ -69,9 +69,9 @@ namespace UnityEngine
             Input.key = null;
         }
 
-        internal static IEnumerable<Collider> Colliders()
+        internal static IEnumerable<T> All<T>()
         {
-            return objects.SelectMany(o => o.components).OfType<Collider>();
+            return objects.SelectMany(o => o.components).OfType<T>();
         }
 
         // Runs a coroutine to its next yield; it waits there for the WaitForSeconds it yielded.

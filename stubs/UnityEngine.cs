@@ -184,7 +184,7 @@ namespace UnityEngine
         public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance)
         {
             direction = direction * (1 / direction.magnitude);
-            foreach (Collider collider in Loop.Colliders())
+            foreach (Collider collider in Loop.All<Collider>())
             {
                 Vector3 toCentre = collider.transform.position - origin;
                 float along = Vector3.Dot(toCentre, direction);
