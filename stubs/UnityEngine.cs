@@ -189,8 +189,9 @@ namespace UnityEngine
                 Vector3 toCentre = collider.transform.position - origin;
                 float along = Vector3.Dot(toCentre, direction);
                 float rr = collider.radius * collider.radius;
-                float offRay = Vector3.Dot(toCentre, toCentre) - along * along;
-                if (collider.isTrigger || Vector3.Dot(toCentre, toCentre) <= rr || offRay > rr)
+                float squared = Vector3.Dot(toCentre, toCentre);
+                float offRay = squared - along * along;
+                if (collider.isTrigger || squared <= rr || offRay > rr)
                     continue;
                 float hit = along - Mathf.Sqrt(rr - offRay);
                 if (hit >= 0 && hit <= maxDistance)
