@@ -112,9 +112,11 @@ namespace UnityEngine
         {
             t = System.Math.Clamp(t, 0f, 1f);
             float la = a.magnitude, lb = b.magnitude;
+            if (la == 0 || lb == 0)
+                return Lerp(a, b, t);
             float angle = (float)System.Math.Acos(System.Math.Clamp(Dot(a, b) / (la * lb), -1f, 1f));
             float sin = (float)System.Math.Sin(angle);
-            if (la == 0 || lb == 0 || sin < 1e-6f)
+            if (sin < 1e-6f)
                 return Lerp(a, b, t);
             Vector3 direction = a * ((float)System.Math.Sin((1 - t) * angle) / (sin * la)) + b * ((float)System.Math.Sin(t * angle) / (sin * lb));
             return direction * (la + (lb - la) * t);
