@@ -31,7 +31,9 @@ namespace UnityEngine
 
         public Component AddComponent(System.Type type)
         {
+            Resources.constructing = true;
             Component component = (Component)System.Activator.CreateInstance(type);
+            Resources.constructing = false;
             component.gameObject = this;
             components.Add(component);
             return component;
@@ -260,9 +262,17 @@ namespace UnityEngine
             { ".wav", typeof(AudioClip) }, { ".mat", typeof(Material) }, { ".obj", typeof(Mesh) },
         };
 
+        // As in Unity, a component's constructor may not load: the error is logged and nothing is loaded.
+        internal static bool constructing;
+
         // Finds the asset under Assets/Resources, copied beside the program, by its path without extension; the extension gives its type.
         public static Object Load(string path, System.Type type = null)
         {
+            if (constructing)
+            {
+                System.Console.Error.WriteLine("Resources.Load(\"" + path + "\") refused in a component's constructor: load in Awake or Start");
+                return null;
+            }
             string file = System.IO.Path.Combine(System.AppContext.BaseDirectory, "Assets", "Resources", path);
             foreach (KeyValuePair<string, System.Type> kind in types)
                 if (System.IO.File.Exists(file + kind.Key) && (type == null || type.IsAssignableFrom(kind.Value)))

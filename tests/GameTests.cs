@@ -58,6 +58,7 @@ public class GameTests
         Press("left", "return");
         Assert.Equal(1, camera.currentLevel);
         Assert.True(camera.playInputAvailable);
+        Near(camera.level1Pos - new Vector3(0, 10, 0), camera.transform.position);
         Press("escape");
         Assert.False(camera.playInputAvailable);
         Assert.True(camera.navInputAvailable);

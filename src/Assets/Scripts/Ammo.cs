@@ -2,10 +2,9 @@ using UnityEngine;
 [System.Serializable]
 public class Ammo : MonoBehaviour {
 	public AudioClip pickupSound;
-	public Ammo () {
+    public void Start () {
 		pickupSound = (AudioClip) Resources.Load ("Ammo_Pick_Sound");
 	}
-    public void Start () {}
     public void OnTriggerEnter (Collider other) {
         if ( other.gameObject.name == "Player" ){
 			GameObject.Find("Player").GetComponent<AudioSource>().volume = 0.2f;

@@ -97,7 +97,7 @@ public class CameraControl : MonoBehaviour {
         };
         if (currentLevel >= 1 && Input.GetKeyDown("return") == true && navInputAvailable == true){
             navInputAvailable = false;
-            transform.position = Vector3.Lerp(currentLevelPos, currentLevelPos-new Vector3(0f,-10f,0f), journeyTime);
+            transform.position = Vector3.Lerp(currentLevelPos, currentLevelPos-new Vector3(0f,10f,0f), journeyTime);
             yield return new WaitForSeconds(journeyTime);
             playInputAvailable = true;
         };
