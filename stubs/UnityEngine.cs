@@ -31,9 +31,10 @@ namespace UnityEngine
 
         public Component AddComponent(System.Type type)
         {
+            Component component;
             Resources.constructing = true;
-            Component component = (Component)System.Activator.CreateInstance(type);
-            Resources.constructing = false;
+            try { component = (Component)System.Activator.CreateInstance(type); }
+            finally { Resources.constructing = false; }
             component.gameObject = this;
             components.Add(component);
             return component;
