@@ -16,6 +16,5 @@ namespace Boo.Lang.Runtime
                 return (UnityScript.Lang.Array)(System.Array)value;
             return value;
         }
-        public static string op_Addition(string lhs, string rhs) { return lhs + rhs; }
     }
 }

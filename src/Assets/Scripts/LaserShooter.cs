@@ -43,23 +43,23 @@ public class LaserShooter : MonoBehaviour
             GameObject.Find("BlueSide").GetComponent<ColourController>().makeDark();
         else if (colour == new Vector4(0, 1, 1, 1))
             GameObject.Find("CyanSide").GetComponent<ColourController>().makeDark();
-        gameObject.GetComponent<CapsuleCollider>().height = (float)1.5;
-        gameObject.GetComponent<CapsuleCollider>().radius = (float)0.05;
+        gameObject.GetComponent<CapsuleCollider>().height = 1.5f;
+        gameObject.GetComponent<CapsuleCollider>().radius = 0.05f;
         gameObject.GetComponent<CapsuleCollider>().direction = 1;
         gameObject.GetComponent<CapsuleCollider>().isTrigger = false;
-        gameObject.transform.position = GameObject.Find("Player").transform.position + new Vector3(0, 0, 0);
+        gameObject.transform.position = GameObject.Find("Player").transform.position;
         gameObject.GetComponent<Rigidbody>().useGravity = false;
         gameObject.GetComponent<Light>().color = colour;
         gameObject.GetComponent<Light>().type = LightType.Point;
         gameObject.GetComponent<Light>().intensity = 1;
         gameObject.GetComponent<Light>().range = 20;
         gameObject.GetComponent<MeshFilter>().mesh = mesh;
-        gameObject.GetComponent<MeshRenderer>().material = (Material)Resources.Load(RuntimeServices.op_Addition("Materials/Ammo", current.ToString()));
+        gameObject.GetComponent<MeshRenderer>().material = (Material)Resources.Load("Materials/Ammo" + current);
         gameObject.GetComponent<Rigidbody>().velocity = new Vector3(x, 0, z);
         gameObject.AddComponent(typeof(BulletKill));
         gameObject.transform.Rotate(0, 90 * Mathf.Abs(direction), 0);
         AudioClip audioClip = (AudioClip)Resources.Load("Laser_Shoot_Sound");
-        GameObject.Find("Player").GetComponent<AudioSource>().volume = (float)0.2;
+        GameObject.Find("Player").GetComponent<AudioSource>().volume = 0.2f;
         GameObject.Find("Player").GetComponent<AudioSource>().PlayOneShot(audioClip);
     }
 }
