@@ -260,8 +260,7 @@ public class Rotation : UnityEngine.MonoBehaviour
     public virtual System.Collections.IEnumerator Rotate(object direction)
     {
         UnityEngine.AudioClip thudSound = (UnityEngine.AudioClip)UnityEngine.Resources.Load("Thud_Sound");
-        object i = direction;
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(i,"right"))
+        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(direction,"right"))
         {
             this.rotToPerform = this.rotateRight;
             this.currentRotation = this.VectorMultiplication(this.currentRotation, this.rotToPerform);
@@ -272,7 +271,7 @@ public class Rotation : UnityEngine.MonoBehaviour
             UnityEngine.GameObject.Find("GameObject").transform.Rotate(0, 0, 45, UnityEngine.Space.World);
             UnityEngine.GameObject.Find("Player").transform.position = UnityEngine.GameObject.Find("Player").transform.position + new UnityEngine.Vector3(-0.5f, -UnityEngine.Mathf.Sqrt(2) / 2, 0);
         }
-        else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(i,"left"))
+        else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(direction,"left"))
         {
             this.rotToPerform = this.rotateLeft;
             this.currentRotation = this.VectorMultiplication(this.currentRotation, this.rotToPerform);
@@ -283,7 +282,7 @@ public class Rotation : UnityEngine.MonoBehaviour
             UnityEngine.GameObject.Find("GameObject").transform.Rotate(0, 0, -45, UnityEngine.Space.World);
             UnityEngine.GameObject.Find("Player").transform.position = UnityEngine.GameObject.Find("Player").transform.position + new UnityEngine.Vector3(0.5f, -UnityEngine.Mathf.Sqrt(2) / 2, 0);
         }
-        else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(i,"up"))
+        else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(direction,"up"))
         {
             this.rotToPerform = this.rotateUp;
             this.currentRotation = this.VectorMultiplication(this.currentRotation, this.rotToPerform);
@@ -294,7 +293,7 @@ public class Rotation : UnityEngine.MonoBehaviour
             UnityEngine.GameObject.Find("GameObject").transform.Rotate(-45, 0, 0, UnityEngine.Space.World);
             UnityEngine.GameObject.Find("Player").transform.position = UnityEngine.GameObject.Find("Player").transform.position + new UnityEngine.Vector3(0, -UnityEngine.Mathf.Sqrt(2) / 2, -0.5f);
         }
-        else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(i,"down"))
+        else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(direction,"down"))
         {
             this.rotToPerform = this.rotateDown;
             this.currentRotation = this.VectorMultiplication(this.currentRotation, this.rotToPerform);
